@@ -13,6 +13,7 @@ internal static unsafe class Program
 	{
 		internal CPBAdmin* Admin;
 		internal tabell_str*[] Tabeller;
+		internal tabell_str* Kvar;
 		internal Kommando[] Kommandon;
 		internal HamtaTabell Tabell;
 		internal Rad Rad;
@@ -85,6 +86,7 @@ internal static unsafe class Program
 			{
 				Admin = admin,
 				Tabeller = new[] { foretag },
+				Kvar = foretag,
 				Kommandon = new Kommando[] { Module1.Foretagsegenskaper_Kommando1, Module1.Foretagsegenskaper_Kommando2, Module1.Foretagsegenskaper_Kommando3, Module1.Foretagsegenskaper_Kommando4, Module1.Foretagsegenskaper_Kommando5, Module1.Foretagsegenskaper_Kommando6, Module1.Foretagsegenskaper_Kommando7, Module1.Foretagsegenskaper_Kommando8, Module1.Foretagsegenskaper_Kommando9, Module1.Foretagsegenskaper_Kommando10, Module1.Foretagsegenskaper_Kommando11, Module1.Foretagsegenskaper_Kommando12 },
 				Tabell = Module1.Foretagsegenskaper_HamtaTabell,
 				Rad = tab => Text(tab, 1) + "\t" + Text(tab, 2) + "\t" + *(byte*)Module1.TA_les_felt(tab, 3) + "\t" + Text(tab, 4),
@@ -101,6 +103,7 @@ internal static unsafe class Program
 			{
 				Admin = admin,
 				Tabeller = new[] { lista, nytt },
+				Kvar = nytt,
 				Kommandon = new Kommando[] { Module1.Rekenskapsar_Kommando1, Module1.Rekenskapsar_Kommando2, Module1.Rekenskapsar_Kommando3, Module1.Rekenskapsar_Kommando4, Module1.Rekenskapsar_Kommando5, Module1.Rekenskapsar_Kommando6, Module1.Rekenskapsar_Kommando7, Module1.Rekenskapsar_Kommando8 },
 				Tabell = Module1.Rekenskapsar_HamtaTabell,
 				Rad = tab => Rekar(tab) + "\t" + Module1.Rekenskapsar_Ikon(rekenskapsar),
@@ -108,10 +111,8 @@ internal static unsafe class Program
 				Oppna = () => Module1.Rekenskapsar_Oppna(rekenskapsar),
 				Stang = () =>
 				{
-					tabell_str* oppen = nytt;
 					Module1.Rekenskapsar_Stang(rekenskapsar);
 					Module1.Rekenskapsar_Destruct(rekenskapsar);
-					Module1.StangRekar(&oppen);
 				},
 			};
 		}
@@ -122,16 +123,15 @@ internal static unsafe class Program
 		{
 			Admin = admin,
 			Tabeller = new[] { rekar, post },
+			Kvar = post,
 			Kommandon = new Kommando[] { Module1.Rekenskapsarsegenskaper_Kommando1, Module1.Rekenskapsarsegenskaper_Kommando2, Module1.Rekenskapsarsegenskaper_Kommando3, Module1.Rekenskapsarsegenskaper_Kommando4, Module1.Rekenskapsarsegenskaper_Kommando5, Module1.Rekenskapsarsegenskaper_Kommando6, Module1.Rekenskapsarsegenskaper_Kommando7, Module1.Rekenskapsarsegenskaper_Kommando8, Module1.Rekenskapsarsegenskaper_Kommando9, Module1.Rekenskapsarsegenskaper_Kommando10, Module1.Rekenskapsarsegenskaper_Kommando11, Module1.Rekenskapsarsegenskaper_Kommando12, Module1.Rekenskapsarsegenskaper_Kommando13, Module1.Rekenskapsarsegenskaper_Kommando14 },
 			Tabell = Module1.Rekenskapsarsegenskaper_HamtaTabell,
 			Rad = Rekar,
 			Logg = () => Module1.Rekenskapsarsegenskaper_Loggas(egenskaper) ? Module1.Rekenskapsarsegenskaper_LoggObjektTyp(egenskaper) + " " + Module1.Rekenskapsarsegenskaper_LoggKontext(egenskaper) : null,
 			Stang = () =>
 			{
-				tabell_str* oppen = post;
 				Module1.Rekenskapsarsegenskaper_Stang(egenskaper);
 				Module1.Rekenskapsarsegenskaper_Destruct(egenskaper);
-				Module1.StangRekar(&oppen);
 			},
 		};
 	}
@@ -181,6 +181,8 @@ internal static unsafe class Program
 	{
 		fonster.Stang();
 		Module1.OperatorDelete(fonster.Admin);
+		tabell_str* kvar = fonster.Kvar;
+		Module1.StangRekar(&kvar);
 	}
 
 	private static tabell_str* OppnaRekar()

@@ -47,7 +47,7 @@ public unsafe class ForetagTests : IDisposable
 	}
 
 	[Fact]
-	public void Arsegenskaper_sparar_inte_utan_licens_kollar_perioder_och_tar_bort()
+	public void Arsegenskaper_sparar_inte_utan_licens_kollar_perioder_tar_bort_och_valjer()
 	{
 		Starta();
 		Program.Fonster ar = Program.Oppna("rekaregenskaper");
@@ -60,6 +60,9 @@ public unsafe class ForetagTests : IDisposable
 		Assert.Equal(1, Program.Steg(ar, "12"));
 		Assert.Equal(1, Program.Steg(ar, "13"));
 		Assert.DoesNotContain(Rader("ab/REKAR.tab"), rad => rad.StartsWith("2026-01"));
+		Program.Steg(ar, "@1");
+		Assert.Equal(1, Program.Steg(ar, "8"));
+		Assert.Equal(Period(2024, 1), Aktuellt().start);
 		Program.Stang(ar);
 	}
 
