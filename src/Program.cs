@@ -97,7 +97,7 @@ internal static unsafe class Program
 		if (namn == "rekar")
 		{
 			CPBAdmin_rekenskapsar* rekenskapsar = (CPBAdmin_rekenskapsar*)admin;
-			tabell_str* lista = OppnaRekar(), nytt = OppnaRekar();
+			tabell_str* lista = OppnaTabell("REKAR"), nytt = OppnaTabell("REKAR");
 			Module1.Rekenskapsar_Construct(rekenskapsar, lista, nytt);
 			return new Fonster
 			{
@@ -117,7 +117,7 @@ internal static unsafe class Program
 			};
 		}
 		CPBAdmin_rekenskapsarsegenskaper* egenskaper = (CPBAdmin_rekenskapsarsegenskaper*)admin;
-		tabell_str* rekar = OppnaRekar(), post = OppnaRekar();
+		tabell_str* rekar = OppnaTabell("REKAR"), post = OppnaTabell("REKAR");
 		Module1.Rekenskapsarsegenskaper_Construct(egenskaper, rekar, post, 1);
 		return new Fonster
 		{
@@ -185,12 +185,12 @@ internal static unsafe class Program
 		Module1.StangRekar(&kvar);
 	}
 
-	private static tabell_str* OppnaRekar()
+	internal static tabell_str* OppnaTabell(string namn)
 	{
-		IntPtr namn = Marshal.StringToHGlobalAnsi("REKAR");
-		tabell_str* rekar = Module1.TA_oppna((sbyte*)namn, 0);
-		Marshal.FreeHGlobal(namn);
-		return rekar;
+		IntPtr str = Marshal.StringToHGlobalAnsi(namn);
+		tabell_str* tab = Module1.TA_oppna((sbyte*)str, 0);
+		Marshal.FreeHGlobal(str);
+		return tab;
 	}
 
 	private static string Text(tabell_str* tab, ushort i)

@@ -73,8 +73,9 @@ unsigned char KanOppnaForetag(void *h)
 
 void *TI_hemta_foretagsreg(void)
 {
-	void *h = nytt_handtag(foretag());
-	TA_sett_cursor(h, hitta(foretag(), kortnamn));
+	tabell *f = foretag();
+	void *h = nytt_handtag(f);
+	TA_sett_cursor(h, hitta(f, kortnamn));
 	return h;
 }
 

@@ -114,12 +114,7 @@ public unsafe class ForetagTests : IDisposable
 		Module1.addera_verden(verden, tillagg, &overflow);
 		Assert.False(overflow);
 		Assert.Equal(34000, verden[17].belopp);
-		Module1.g_budget = OppnaTabell("BUDGET");
-		Module1.TA_sett_cursor(Module1.g_budget, 1);
-		Module1.g_skillnad = 3;
-		Module1.ny_lengd1 = 12;
-		Module1.forleng_ar_del2(verden);
-		Module1.TA_steng(Module1.g_budget);
+		Forleng(verden, 3, 12);
 		Assert.Equal("1910\t0\t0\t0\t0\t0" + string.Concat(Enumerable.Repeat("\t100.00", 9)) + "\t0.00\t20.00\t40.00", Rader("ab/BUDGET.tab")[1]);
 	}
 
@@ -140,12 +135,7 @@ public unsafe class ForetagTests : IDisposable
 		tillagg[0].belopp = -1;
 		Module1.addera_verden(verden, tillagg, &overflow);
 		Assert.Equal(long.MinValue, verden[0].belopp);
-		Module1.g_budget = OppnaTabell("BUDGET");
-		Module1.TA_sett_cursor(Module1.g_budget, 1);
-		Module1.g_skillnad = 1;
-		Module1.ny_lengd1 = 1;
-		Module1.forleng_ar_del2(verden);
-		Module1.TA_steng(Module1.g_budget);
+		Forleng(verden, 1, 1);
 		Assert.Equal("1910\t0\t0\t0\t0\t0\t100.00", Rader("ab/BUDGET.tab")[1]);
 	}
 
@@ -176,7 +166,7 @@ public unsafe class ForetagTests : IDisposable
 	public void Post_last_av_annan_tas_inte_bort()
 	{
 		Starta();
-		tabell_str* annan = OppnaTabell("REKAR");
+		tabell_str* annan = Program.OppnaTabell("REKAR");
 		Module1.TA_sett_cursor(annan, 3);
 		Assert.Equal(TA_STATUS.A_OK, Module1.TA_las_post(annan, 2));
 		Program.Fonster lista = Program.Oppna("rekar");
@@ -294,12 +284,14 @@ public unsafe class ForetagTests : IDisposable
 		return ikoner.ToArray();
 	}
 
-	private static tabell_str* OppnaTabell(string namn)
+	private static void Forleng(INTERN_BELOPP* verden, int skillnad, int lengd)
 	{
-		IntPtr str = Marshal.StringToHGlobalAnsi(namn);
-		tabell_str* tab = Module1.TA_oppna((sbyte*)str, 0);
-		Marshal.FreeHGlobal(str);
-		return tab;
+		Module1.g_budget = Program.OppnaTabell("BUDGET");
+		Module1.TA_sett_cursor(Module1.g_budget, 1);
+		Module1.g_skillnad = skillnad;
+		Module1.ny_lengd1 = lengd;
+		Module1.forleng_ar_del2(verden);
+		Module1.TA_steng(Module1.g_budget);
 	}
 
 	private static void SkrivText(tabell_str* tab, ushort falt, string text)
