@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 internal static unsafe class Program
@@ -15,6 +16,8 @@ internal static unsafe class Program
 		internal tabell_str*[] Tabeller;
 		internal tabell_str* Kvar;
 		internal Kommando[] Kommandon;
+		internal Dictionary<int, int> Villkor;
+		internal ushort[] Falt;
 		internal HamtaTabell Tabell;
 		internal Rad Rad;
 		internal Func<string> Logg;
@@ -48,7 +51,7 @@ internal static unsafe class Program
 
 	private static int Anvandning()
 	{
-		Console.WriteLine("användning: Foretag.exe DATA KORTNAMN foretag|rekar|rekaregenskaper [@RAD|KOMMANDO|oppna ...]");
+		Console.WriteLine("användning: Foretag.exe DATA KORTNAMN foretag|rekar|rekaregenskaper [@RAD|KOMMANDO|oppna|FALT=TEXT ...]");
 		return 2;
 	}
 
@@ -88,6 +91,7 @@ internal static unsafe class Program
 				Tabeller = new[] { foretag },
 				Kvar = foretag,
 				Kommandon = new Kommando[] { Module1.Foretagsegenskaper_Kommando1, Module1.Foretagsegenskaper_Kommando2, Module1.Foretagsegenskaper_Kommando3, Module1.Foretagsegenskaper_Kommando4, Module1.Foretagsegenskaper_Kommando5, Module1.Foretagsegenskaper_Kommando6, Module1.Foretagsegenskaper_Kommando7, Module1.Foretagsegenskaper_Kommando8, Module1.Foretagsegenskaper_Kommando9, Module1.Foretagsegenskaper_Kommando10, Module1.Foretagsegenskaper_Kommando11, Module1.Foretagsegenskaper_Kommando12 },
+				Falt = new ushort[] { 2, 4 },
 				Tabell = Module1.Foretagsegenskaper_HamtaTabell,
 				Rad = tab => Text(tab, 1) + "\t" + Text(tab, 2) + "\t" + *(byte*)Module1.TA_les_felt(tab, 3) + "\t" + Text(tab, 4),
 				Logg = () => Module1.Foretagsegenskaper_Loggas(foretagsegenskaper) ? Module1.Foretagsegenskaper_LoggObjektTyp(foretagsegenskaper) + " " + Module1.Foretagsegenskaper_LoggKontext(foretagsegenskaper) : null,
@@ -105,6 +109,7 @@ internal static unsafe class Program
 				Tabeller = new[] { lista, nytt },
 				Kvar = nytt,
 				Kommandon = new Kommando[] { Module1.Rekenskapsar_Kommando1, Module1.Rekenskapsar_Kommando2, Module1.Rekenskapsar_Kommando3, Module1.Rekenskapsar_Kommando4, Module1.Rekenskapsar_Kommando5, Module1.Rekenskapsar_Kommando6, Module1.Rekenskapsar_Kommando7, Module1.Rekenskapsar_Kommando8 },
+				Villkor = new Dictionary<int, int> { { 4, 3 }, { 5, 3 } },
 				Tabell = Module1.Rekenskapsar_HamtaTabell,
 				Rad = tab => Rekar(tab) + "\t" + Module1.Rekenskapsar_Ikon(rekenskapsar),
 				Logg = () => Module1.Rekenskapsar_Loggas(rekenskapsar) ? Module1.Rekenskapsar_LoggObjektTyp(rekenskapsar) + " " + Module1.Rekenskapsar_LoggKontext(rekenskapsar) : null,
@@ -125,6 +130,7 @@ internal static unsafe class Program
 			Tabeller = new[] { rekar, post },
 			Kvar = post,
 			Kommandon = new Kommando[] { Module1.Rekenskapsarsegenskaper_Kommando1, Module1.Rekenskapsarsegenskaper_Kommando2, Module1.Rekenskapsarsegenskaper_Kommando3, Module1.Rekenskapsarsegenskaper_Kommando4, Module1.Rekenskapsarsegenskaper_Kommando5, Module1.Rekenskapsarsegenskaper_Kommando6, Module1.Rekenskapsarsegenskaper_Kommando7, Module1.Rekenskapsarsegenskaper_Kommando8, Module1.Rekenskapsarsegenskaper_Kommando9, Module1.Rekenskapsarsegenskaper_Kommando10, Module1.Rekenskapsarsegenskaper_Kommando11, Module1.Rekenskapsarsegenskaper_Kommando12, Module1.Rekenskapsarsegenskaper_Kommando13, Module1.Rekenskapsarsegenskaper_Kommando14 },
+			Villkor = new Dictionary<int, int> { { 12, 7 }, { 13, 7 } },
 			Tabell = Module1.Rekenskapsarsegenskaper_HamtaTabell,
 			Rad = Rekar,
 			Logg = () => Module1.Rekenskapsarsegenskaper_Loggas(egenskaper) ? Module1.Rekenskapsarsegenskaper_LoggObjektTyp(egenskaper) + " " + Module1.Rekenskapsarsegenskaper_LoggKontext(egenskaper) : null,
@@ -151,9 +157,24 @@ internal static unsafe class Program
 		{
 			return fonster.Oppna();
 		}
+		int likhet = steg.IndexOf('=');
+		ushort falt;
+		if (likhet > 0 && fonster.Falt != null && ushort.TryParse(steg.Substring(0, likhet), out falt) && Array.IndexOf(fonster.Falt, falt) >= 0)
+		{
+			IntPtr text = Marshal.StringToHGlobalAnsi(steg.Substring(likhet + 1));
+			Module1.TA_skriv_felt(fonster.Tabeller[0], falt, (void*)text);
+			Marshal.FreeHGlobal(text);
+			return 1;
+		}
 		if (!int.TryParse(steg, out n) || n < 1 || n > fonster.Kommandon.Length)
 		{
 			return -1;
+		}
+		int villkor;
+		if (fonster.Villkor != null && fonster.Villkor.TryGetValue(n, out villkor) && Steg(fonster, villkor.ToString()) == 0)
+		{
+			Console.WriteLine("kommando " + n + ": nekad");
+			return 0;
 		}
 		byte resultat;
 		fonster.Kommandon[n - 1](fonster.Admin, &resultat);

@@ -25,21 +25,22 @@ public unsafe class ForetagTests : IDisposable
 	}
 
 	[Fact]
-	public void Listan_skapar_tar_bort_valjer_och_oppnar_ar()
+	public void Listan_skapar_valjer_och_oppnar_ar_men_tar_inte_bort_utan_licens()
 	{
 		Starta();
 		Program.Fonster lista = Program.Oppna("rekar");
 		Assert.Equal(1, Program.Steg(lista, "2"));
-		Assert.Equal("2027-01\t2027-12\t0\t0\t0\t0\t0", Rader("ab/REKAR.tab")[4]);
+		string[] rekar = Rader("ab/REKAR.tab");
+		Assert.Equal("2027-01\t2027-12\t0\t0\t0\t0\t0", rekar[4]);
 		Program.Steg(lista, "@4");
-		Assert.Equal(1, Program.Steg(lista, "4"));
-		Assert.Equal(1, Program.Steg(lista, "5"));
-		Assert.Equal(4, Rader("ab/REKAR.tab").Length);
+		Assert.Equal(0, Program.Steg(lista, "4"));
+		Assert.Equal(0, Program.Steg(lista, "5"));
+		Assert.Equal(rekar, Rader("ab/REKAR.tab"));
 		Program.Steg(lista, "@3");
 		Assert.Equal(1, Program.Steg(lista, "7"));
 		Assert.Equal(Period(2026, 1), Aktuellt().start);
 		Assert.EndsWith("\t2026-01", Rader("FORETAG.tab")[1]);
-		Assert.Equal(new uint[] { 116, 100, 132 }, Ikoner(lista));
+		Assert.Equal(new uint[] { 116, 100, 132, 100 }, Ikoner(lista));
 		Program.Steg(lista, "@2");
 		Assert.Equal(1, Program.Steg(lista, "oppna"));
 		Assert.Equal(Period(2025, 1), Aktuellt().start);
@@ -74,7 +75,7 @@ public unsafe class ForetagTests : IDisposable
 		Assert.Equal(1, Program.Steg(foretag, "10"));
 		Assert.Equal(1, Program.Steg(foretag, "1"));
 		Assert.Equal(1, Program.Steg(foretag, "8"));
-		SkrivText(foretag.Tabeller[0], 4, "556036-0794");
+		Assert.Equal(1, Program.Steg(foretag, "4=556036-0794"));
 		Assert.Equal(0, Program.Steg(foretag, "10"));
 		Program.Steg(foretag, "@2");
 		Assert.Equal(0, Program.Steg(foretag, "1"));
@@ -140,26 +141,21 @@ public unsafe class ForetagTests : IDisposable
 	}
 
 	[Fact]
-	public void Aktuellt_ar_och_ar_mitt_i_raden_tas_inte_bort()
+	public void Aktuellt_mellersta_och_avslutat_ar_tas_inte_bort()
 	{
 		Starta();
-		Program.Fonster lista = Program.Oppna("rekar");
-		Program.Steg(lista, "@2");
-		Assert.Equal(0, Program.Steg(lista, "4"));
-		Assert.Equal(0, Program.Steg(lista, "3"));
-		Program.Stang(lista);
+		string[] rekar = Rader("ab/REKAR.tab");
 		Program.Fonster ar = Program.Oppna("rekaregenskaper");
-		Program.Steg(ar, "@1");
-		Assert.Equal(0, Program.Steg(ar, "7"));
 		Program.Steg(ar, "@3");
-		Assert.Equal(1, Program.Steg(ar, "7"));
+		Program.Steg(ar, "8");
+		Assert.Equal(0, Program.Steg(ar, "12"));
+		Assert.Equal(0, Program.Steg(ar, "13"));
+		Program.Steg(ar, "@2");
+		Assert.Equal(0, Program.Steg(ar, "13"));
+		Program.Steg(ar, "@1");
+		Assert.Equal(0, Program.Steg(ar, "13"));
+		Assert.Equal(rekar, Rader("ab/REKAR.tab"));
 		Program.Stang(ar);
-		Program.Steg(Program.Oppna("rekar"), "2");
-		Program.Fonster mitt = Program.Oppna("rekaregenskaper");
-		Program.Steg(mitt, "@3");
-		Assert.Equal(0, Program.Steg(mitt, "12"));
-		Program.Stang(mitt);
-		Assert.Equal(5, Rader("ab/REKAR.tab").Length);
 	}
 
 	[Fact]
@@ -169,16 +165,12 @@ public unsafe class ForetagTests : IDisposable
 		tabell_str* annan = Program.OppnaTabell("REKAR");
 		Module1.TA_sett_cursor(annan, 3);
 		Assert.Equal(TA_STATUS.A_OK, Module1.TA_las_post(annan, 2));
-		Program.Fonster lista = Program.Oppna("rekar");
-		Program.Steg(lista, "@3");
-		Assert.Equal(0, Program.Steg(lista, "4"));
-		Program.Steg(lista, "5");
+		Program.Fonster ar = Program.Oppna("rekaregenskaper");
+		Program.Steg(ar, "@3");
+		Assert.Equal(1, Program.Steg(ar, "12"));
+		Assert.Contains("meddelande 864", Utdata(() => Program.Steg(ar, "13")));
 		Assert.Equal(4, Rader("ab/REKAR.tab").Length);
-		Module1.TA_las_post(annan, 1);
-		Assert.Equal(1, Program.Steg(lista, "4"));
-		Program.Steg(lista, "5");
-		Assert.Equal(3, Rader("ab/REKAR.tab").Length);
-		Program.Stang(lista);
+		Program.Stang(ar);
 		Module1.StangRekar(&annan);
 	}
 
@@ -213,15 +205,15 @@ public unsafe class ForetagTests : IDisposable
 		Program.Fonster foretag = Program.Oppna("foretag");
 		tabell_str* tab = foretag.Tabeller[0];
 		string[] fore = Rader("FORETAG.tab");
-		SkrivText(tab, 2, new string('x', 40));
+		Program.Steg(foretag, "2=" + new string('x', 40));
 		Assert.Equal(0, Program.Steg(foretag, "2"));
 		Assert.Equal(fore, Rader("FORETAG.tab"));
 		Assert.Equal(1, Program.Steg(foretag, "3"));
 		Assert.Equal("Exempelbolaget AB", Text(tab, 2));
-		SkrivText(tab, 2, "Nytt Namn AB");
+		Program.Steg(foretag, "2=Nytt Namn AB");
 		Assert.Equal(1, Program.Steg(foretag, "9"));
 		Assert.Equal("Exempelbolaget AB", Text(tab, 2));
-		SkrivText(tab, 4, "212000-1355");
+		Program.Steg(foretag, "4=212000-1355");
 		Assert.Equal(1, Program.Steg(foretag, "11"));
 		Assert.Equal(1, Program.Steg(foretag, "2"));
 		Assert.Contains("\t212000-1355\t", Rader("FORETAG.tab")[1]);
@@ -242,6 +234,8 @@ public unsafe class ForetagTests : IDisposable
 		Assert.Equal(1, Program.Main(new[] { data, "last", "foretag" }));
 		Assert.Equal(2, Program.Main(new[] { data, "ab", "lista" }));
 		Assert.Equal(2, Program.Main(new[] { data, "ab", "rekar", "oppna", "99" }));
+		Assert.Equal(2, Program.Main(new[] { data, "ab", "foretag", "3=x" }));
+		Assert.Equal(2, Program.Main(new[] { data, "ab", "rekar", "2=x" }));
 		Assert.Equal(0, Program.Main(new[] { data, "ab", "rekar", "@3", "oppna" }));
 		Assert.EndsWith("\t2026-01", Rader("FORETAG.tab")[1]);
 	}
@@ -294,12 +288,28 @@ public unsafe class ForetagTests : IDisposable
 		Module1.TA_steng(Module1.g_budget);
 	}
 
-	private static void SkrivText(tabell_str* tab, ushort falt, string text)
+	private string Utdata(Action steg)
 	{
-		IntPtr str = Marshal.StringToHGlobalAnsi(text);
-		Module1.TA_skriv_felt(tab, falt, (void*)str);
-		Marshal.FreeHGlobal(str);
+		string fil = Path.Combine(data, "utdata.txt");
+		int stdout = dup(1);
+		using (FileStream ut = File.Create(fil))
+		{
+			dup2((int)ut.SafeFileHandle.DangerousGetHandle(), 1);
+			steg();
+			dup2(stdout, 1);
+			close(stdout);
+		}
+		return File.ReadAllText(fil);
 	}
+
+	[DllImport("libc")]
+	private static extern int dup(int fd);
+
+	[DllImport("libc")]
+	private static extern int dup2(int fd, int fd2);
+
+	[DllImport("libc")]
+	private static extern int close(int fd);
 
 	private static string Text(tabell_str* tab, ushort falt)
 	{
