@@ -1420,6 +1420,10 @@ internal partial class Module1
 	internal static unsafe void CInitGDIPlus_Destruct(ATL.CImage.CInitGDIPlus* init)
 	{
 		CInitGDIPlus_ReleaseGDIPlus(init);
+		if (*(int*)((byte*)init + 32) == 0)
+		{
+			DeleteCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)init + 4));
+		}
 	}
 
 	internal static unsafe void CInitGDIPlus_ReleaseGDIPlus(ATL.CImage.CInitGDIPlus* init)
@@ -1747,11 +1751,12 @@ internal partial class Module1
 
 	internal static unsafe int IntAdd(int* ptResult, int tLeft, int tRight)
 	{
-		if (int.MaxValue - tLeft < tRight)
+		long sum = (long)tLeft + tRight;
+		if (sum > int.MaxValue || sum < int.MinValue)
 		{
 			return IntsafeArithmeticOverflow;
 		}
-		*ptResult = tLeft + tRight;
+		*ptResult = (int)sum;
 		return 0;
 	}
 

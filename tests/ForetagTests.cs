@@ -138,6 +138,10 @@ public unsafe class ForetagTests : IDisposable
 		Assert.Equal(long.MinValue, verden[0].belopp);
 		Forleng(verden, 1, 1);
 		Assert.Equal("1910\t0\t0\t0\t0\t0\t100.00", Rader("ab/BUDGET.tab")[1]);
+		int summa;
+		Assert.Equal(0, Module1.IntAdd(&summa, -1, 1));
+		Assert.Equal(0, summa);
+		Assert.NotEqual(0, Module1.IntAdd(&summa, int.MinValue, -1));
 	}
 
 	[Fact]
