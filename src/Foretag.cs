@@ -1853,7 +1853,7 @@ internal partial class Module1
 
 	internal static unsafe void Foretagsegenskaper_Kommando1(CPBAdmin* adm, byte* resultat)
 	{
-		*resultat = bbe((CPBAdmin_foretagsegenskaper*)adm);
+		*resultat = Foretagsegenskaper_KanOppna((CPBAdmin_foretagsegenskaper*)adm);
 	}
 
 	internal static unsafe void Foretagsegenskaper_Kommando2(CPBAdmin* adm, byte* resultat)
@@ -1863,7 +1863,7 @@ internal partial class Module1
 
 	internal static unsafe void Foretagsegenskaper_Kommando3(CPBAdmin* adm, byte* resultat)
 	{
-		*resultat = bba((CPBAdmin_foretagsegenskaper*)adm);
+		*resultat = Foretagsegenskaper_Angra((CPBAdmin_foretagsegenskaper*)adm);
 	}
 
 	internal static unsafe void Foretagsegenskaper_Kommando4(CPBAdmin* adm, byte* resultat)
@@ -1888,7 +1888,7 @@ internal partial class Module1
 
 	internal static unsafe void Foretagsegenskaper_Kommando8(CPBAdmin* adm, byte* resultat)
 	{
-		*resultat = bbi((CPBAdmin_foretagsegenskaper*)adm);
+		*resultat = Foretagsegenskaper_Oppna((CPBAdmin_foretagsegenskaper*)adm);
 	}
 
 	internal static unsafe void Foretagsegenskaper_Kommando9(CPBAdmin* adm, byte* resultat)
@@ -1898,12 +1898,12 @@ internal partial class Module1
 
 	internal static unsafe void Foretagsegenskaper_Kommando10(CPBAdmin* adm, byte* resultat)
 	{
-		*resultat = bbm((CPBAdmin_foretagsegenskaper*)adm);
+		*resultat = Foretagsegenskaper_Godkann((CPBAdmin_foretagsegenskaper*)adm);
 	}
 
 	internal static unsafe void Foretagsegenskaper_Kommando11(CPBAdmin* adm, byte* resultat)
 	{
-		*resultat = bbn((CPBAdmin_foretagsegenskaper*)adm);
+		*resultat = Foretagsegenskaper_KanVerkstalla((CPBAdmin_foretagsegenskaper*)adm);
 	}
 
 	internal static unsafe void Foretagsegenskaper_Kommando12(CPBAdmin* adm, byte* resultat)
@@ -1986,12 +1986,12 @@ internal partial class Module1
 
 	internal static unsafe byte Foretagsegenskaper_Verkstall(CPBAdmin_foretagsegenskaper* admin)
 	{
-		return bbj(admin);
+		return Foretagsegenskaper_Spara(admin);
 	}
 
 	internal static unsafe byte Foretagsegenskaper_Uppdatera(CPBAdmin_foretagsegenskaper* admin)
 	{
-		bbp(admin);
+		Foretagsegenskaper_LasOm(admin);
 		return 1;
 	}
 
@@ -2004,12 +2004,12 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe byte bbe(CPBAdmin_foretagsegenskaper* admin)
+	internal static unsafe byte Foretagsegenskaper_KanOppna(CPBAdmin_foretagsegenskaper* admin)
 	{
 		return KanOppnaForetag(*(tabell_str**)((byte*)admin + 140));
 	}
 
-	internal static unsafe byte bbj(CPBAdmin_foretagsegenskaper* admin)
+	internal static unsafe byte Foretagsegenskaper_Spara(CPBAdmin_foretagsegenskaper* admin)
 	{
 		TA_STATUS status = TA_uppdatera_felkoll(*(tabell_str**)((byte*)admin + 140));
 		if (status != TA_STATUS.A_OK)
@@ -2021,7 +2021,7 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal static unsafe byte bba(CPBAdmin_foretagsegenskaper* admin)
+	internal static unsafe byte Foretagsegenskaper_Angra(CPBAdmin_foretagsegenskaper* admin)
 	{
 		TA_angra_post(*(tabell_str**)((byte*)admin + 140));
 		Admin_Omrita((CPBAdmin*)admin, *(tabell_str**)((byte*)admin + 140), HINT_TYP.HINT_UPPDATERA, 1);
@@ -2029,18 +2029,18 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal static unsafe byte bbi(CPBAdmin_foretagsegenskaper* admin)
+	internal static unsafe byte Foretagsegenskaper_Oppna(CPBAdmin_foretagsegenskaper* admin)
 	{
 		return OppnaForetagKortnamn((sbyte*)TA_les_felt(*(tabell_str**)((byte*)admin + 140), 1), false);
 	}
 
-	internal static unsafe void bbp(CPBAdmin_foretagsegenskaper* admin)
+	internal static unsafe void Foretagsegenskaper_LasOm(CPBAdmin_foretagsegenskaper* admin)
 	{
 		TA_angra_post(*(tabell_str**)((byte*)admin + 140));
 		Admin_Omrita((CPBAdmin*)admin, *(tabell_str**)((byte*)admin + 140), HINT_TYP.HINT_UPPDATERA, 1);
 	}
 
-	internal static unsafe byte bbm(CPBAdmin_foretagsegenskaper* admin)
+	internal static unsafe byte Foretagsegenskaper_Godkann(CPBAdmin_foretagsegenskaper* admin)
 	{
 		if (TI_kolla_orgnr_2((sbyte*)TA_les_felt(*(tabell_str**)((byte*)admin + 140), 4)) == TI_ORGNR_STATUS.ORGNR_OK)
 		{
@@ -2049,7 +2049,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe byte bbn(CPBAdmin_foretagsegenskaper* admin)
+	internal static unsafe byte Foretagsegenskaper_KanVerkstalla(CPBAdmin_foretagsegenskaper* admin)
 	{
 		if (Foretagsegenskaper_KontextSparbar(admin))
 		{
@@ -2289,7 +2289,7 @@ internal partial class Module1
 
 	internal static unsafe void Rekenskapsarsegenskaper_Kommando2(CPBAdmin* adm, byte* resultat)
 	{
-		*resultat = bej((CPBAdmin_rekenskapsarsegenskaper*)adm);
+		*resultat = Rekenskapsarsegenskaper_KanSpara((CPBAdmin_rekenskapsarsegenskaper*)adm);
 	}
 
 	internal static unsafe void Rekenskapsarsegenskaper_Kommando3(CPBAdmin* adm, byte* resultat)
@@ -2304,7 +2304,7 @@ internal partial class Module1
 
 	internal static unsafe void Rekenskapsarsegenskaper_Kommando5(CPBAdmin* adm, byte* resultat)
 	{
-		*resultat = bet((CPBAdmin_rekenskapsarsegenskaper*)adm);
+		*resultat = Rekenskapsarsegenskaper_KanOppna((CPBAdmin_rekenskapsarsegenskaper*)adm);
 	}
 
 	internal static unsafe void Rekenskapsarsegenskaper_Kommando6(CPBAdmin* adm, byte* resultat)
@@ -2329,7 +2329,7 @@ internal partial class Module1
 
 	internal static unsafe void Rekenskapsarsegenskaper_Kommando10(CPBAdmin* adm, byte* resultat)
 	{
-		*resultat = ber((CPBAdmin_rekenskapsarsegenskaper*)adm);
+		*resultat = Rekenskapsarsegenskaper_Uppdatera((CPBAdmin_rekenskapsarsegenskaper*)adm);
 	}
 
 	internal static unsafe void Rekenskapsarsegenskaper_Kommando11(CPBAdmin* adm, byte* resultat)
@@ -2487,7 +2487,7 @@ internal partial class Module1
 		{
 			return 0;
 		}
-		return ben(admin, rekarId, felt2);
+		return Rekenskapsarsegenskaper_KollaVerifikationer(admin, rekarId, felt2);
 	}
 
 	internal static unsafe byte Rekenskapsarsegenskaper_VerifikationerInom(CPBAdmin_rekenskapsarsegenskaper* admin, tabell_str** ver, ushort rekar_start, ushort ny_slut)
@@ -2535,7 +2535,7 @@ internal partial class Module1
 		return resultat;
 	}
 
-	internal static unsafe byte bej(CPBAdmin_rekenskapsarsegenskaper* admin)
+	internal static unsafe byte Rekenskapsarsegenskaper_KanSpara(CPBAdmin_rekenskapsarsegenskaper* admin)
 	{
 		if (BelrarenSkollicens())
 		{
@@ -2548,7 +2548,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe byte bet(CPBAdmin_rekenskapsarsegenskaper* admin)
+	internal static unsafe byte Rekenskapsarsegenskaper_KanOppna(CPBAdmin_rekenskapsarsegenskaper* admin)
 	{
 		ushort rekarId = *(ushort*)TA_les_felt(*(tabell_str**)((byte*)admin + 140), 1);
 		if (rekarId != RekarHanterare_AktuelltRekar(HemtaRekarHanterare(), 0))
@@ -2558,14 +2558,14 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe byte ber(CPBAdmin_rekenskapsarsegenskaper* admin)
+	internal static unsafe byte Rekenskapsarsegenskaper_Uppdatera(CPBAdmin_rekenskapsarsegenskaper* admin)
 	{
 		TA_angra_post(*(tabell_str**)((byte*)admin + 144));
 		Admin_Omrita((CPBAdmin*)admin, *(tabell_str**)((byte*)admin + 144), HINT_TYP.HINT_UPPDATERA, 1);
 		return 1;
 	}
 
-	internal static unsafe byte ben(CPBAdmin_rekenskapsarsegenskaper* admin, ushort rekar_start, ushort ny_slut)
+	internal static unsafe byte Rekenskapsarsegenskaper_KollaVerifikationer(CPBAdmin_rekenskapsarsegenskaper* admin, ushort rekar_start, ushort ny_slut)
 	{
 		sbyte* namn = stackalloc sbyte[] { (sbyte)'V', (sbyte)'E', (sbyte)'R', 0 };
 		tabell_str* ver = TA_oppna(namn, 0);
