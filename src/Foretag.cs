@@ -65,7 +65,7 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void TA_aterstell_cursor(bz* savepos);
+	internal static extern unsafe void TA_aterstell_cursor(TA_CURSOR* savepos);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -80,7 +80,7 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe bz* TA_spara_cursor(tabell_str* tab);
+	internal static extern unsafe TA_CURSOR* TA_spara_cursor(tabell_str* tab);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -155,34 +155,34 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void asx();
+	internal static extern void CAtlStringMgr_InitializeStatic();
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void atv();
+	internal static extern void CInitGDIPlus_InitializeStatic();
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void atw();
+	internal static extern void CDCCache_InitializeStatic();
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void azm(ka* list, uint* newElement);
+	internal static extern unsafe void CList_AddTailElement(CList* list, uint* newElement);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void CString_Destruct(ATL.cq* str);
+	internal static extern unsafe void CString_Destruct(ATL.CStringT* str);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.cq* CString_Construct(ATL.cq* str, ATL.cq* src);
+	internal static extern unsafe ATL.CStringT* CString_Construct(ATL.CStringT* str, ATL.CStringT* src);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.cq* CString_Construct(ATL.cq* str);
+	internal static extern unsafe ATL.CStringT* CString_Construct(ATL.CStringT* str);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -379,7 +379,7 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int CString_Compare(ATL.cq* str, sbyte* psz);
+	internal static extern unsafe int CString_Compare(ATL.CStringT* str, sbyte* psz);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -449,7 +449,7 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.cq* CString_Assign(ATL.cq* str, ATL.gi* src);
+	internal static extern unsafe ATL.CStringT* CString_Assign(ATL.CStringT* str, ATL.CSimpleStringT* src);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -499,7 +499,7 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ForetagNotifier_Notify(CForetagCallbackNotifier* notifier, FORETAG_EVENT handelse, ATL.cq* text1, ATL.cq* text2, ATL.cq* text3);
+	internal static extern unsafe void ForetagNotifier_Notify(CForetagCallbackNotifier* notifier, FORETAG_EVENT handelse, ATL.CStringT* text1, ATL.CStringT* text2, ATL.CStringT* text3);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -619,27 +619,27 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.cq* CString_Assign(ATL.cq* str, sbyte* psz);
+	internal static extern unsafe ATL.CStringT* CString_Assign(ATL.CStringT* str, sbyte* psz);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.cq* CString_Construct(ATL.cq* str, sbyte* lpszSrc);
+	internal static extern unsafe ATL.CStringT* CString_Construct(ATL.CStringT* str, sbyte* lpszSrc);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.cq* CString_Construct(ATL.cq* str, ATL.IAtlStringMgr* pStringMgr);
+	internal static extern unsafe ATL.CStringT* CString_Construct(ATL.CStringT* str, ATL.IAtlStringMgr* pStringMgr);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.IAtlStringMgr* CString_GetManager(ATL.cq* str);
+	internal static extern unsafe ATL.IAtlStringMgr* CString_GetManager(ATL.CStringT* str);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void StringBuffer_Copy(ATL.gi* buffer, sbyte* lpszStringBuffer, int nSize, sbyte* lpszStringRes, int nBufferMax);
+	internal static extern unsafe void StringBuffer_Copy(ATL.CSimpleStringT* buffer, sbyte* lpszStringBuffer, int nSize, sbyte* lpszStringRes, int nBufferMax);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -649,17 +649,17 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int StringBuffer_GetLength(ATL.gi* buffer);
+	internal static extern unsafe int StringBuffer_GetLength(ATL.CSimpleStringT* buffer);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* StringBuffer_GetBuffer(ATL.gi* buffer);
+	internal static extern unsafe sbyte* StringBuffer_GetBuffer(ATL.CSimpleStringT* buffer);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CEdison_FORETAG* EdisonForetag_Construct(CEdison_FORETAG* foretag, ATL.cq* ForetagRegInst);
+	internal static extern unsafe CEdison_FORETAG* EdisonForetag_Construct(CEdison_FORETAG* foretag, ATL.CStringT* ForetagRegInst);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -731,7 +731,7 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint MsgBox_Show(CEdisonMsgBox* msgBox, ATL.cq* rubrik, BUTTON_CONFIG config, DIALOG_TYPE dialog);
+	internal static extern unsafe uint MsgBox_Show(CEdisonMsgBox* msgBox, ATL.CStringT* rubrik, BUTTON_CONFIG config, DIALOG_TYPE dialog);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -776,7 +776,7 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe sbyte* StringBuffer_GetBufferSetLength(ATL.gi* buffer, int nLength);
+	internal static extern unsafe sbyte* StringBuffer_GetBufferSetLength(ATL.CSimpleStringT* buffer, int nLength);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -786,7 +786,7 @@ internal partial class Module1
 	[DllImport("Potens", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.cq* CString_Assign(ATL.cq* str, ATL.cq* src);
+	internal static extern unsafe ATL.CStringT* CString_Assign(ATL.CStringT* str, ATL.CStringT* src);
 
 	[DllImport("Potens", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1238,7 +1238,7 @@ internal partial class Module1
 
 	internal static unsafe CArchive* CArchive_CopyConstruct(CArchive* archive, CArchive* arSrc)
 	{
-		CString_Construct((ATL.cq*)((byte*)archive + 20));
+		CString_Construct((ATL.CStringT*)((byte*)archive + 20));
 		return archive;
 	}
 
@@ -1335,7 +1335,7 @@ internal partial class Module1
 
 	internal static unsafe ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* CAtlStringMgrStaticInitializer_Construct(ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* initializer)
 	{
-		asx();
+		CAtlStringMgr_InitializeStatic();
 		return initializer;
 	}
 
@@ -1400,8 +1400,8 @@ internal partial class Module1
 
 	internal static unsafe ATL.ATLImplementationDetails.CImageStaticInitializer* CImageStaticInitializer_Construct(ATL.ATLImplementationDetails.CImageStaticInitializer* initializer)
 	{
-		atv();
-		atw();
+		CInitGDIPlus_InitializeStatic();
+		CDCCache_InitializeStatic();
 		return initializer;
 	}
 
@@ -1650,7 +1650,7 @@ internal partial class Module1
 
 	internal static unsafe CTabellRutiner* TabellRutiner_Assign(CTabellRutiner* Batongen, CTabellRutiner* _Right) => Batongen;
 
-	internal static unsafe ushort* CSimpleArray_GetAt(ATL.gf* array, int nIndex)
+	internal static unsafe ushort* CSimpleArray_GetAt(ATL.CSimpleArray* array, int nIndex)
 	{
 		if (nIndex < 0 || nIndex >= *(int*)((byte*)array + 4))
 		{
@@ -1659,7 +1659,7 @@ internal partial class Module1
 		return *(ushort**)array + nIndex;
 	}
 
-	internal static unsafe void CSimpleArray_RemoveAll(ATL.gf* array)
+	internal static unsafe void CSimpleArray_RemoveAll(ATL.CSimpleArray* array)
 	{
 		if (*(void**)array != null)
 		{
@@ -1670,12 +1670,12 @@ internal partial class Module1
 		*(int*)((byte*)array + 8) = 0;
 	}
 
-	internal static unsafe int CSimpleArray_GetSize(ATL.gf* array)
+	internal static unsafe int CSimpleArray_GetSize(ATL.CSimpleArray* array)
 	{
 		return *(int*)((byte*)array + 4);
 	}
 
-	internal static unsafe ATL.gf* CSimpleArray_Construct(ATL.gf* array)
+	internal static unsafe ATL.CSimpleArray* CSimpleArray_Construct(ATL.CSimpleArray* array)
 	{
 		*(void**)array = null;
 		*(int*)((byte*)array + 4) = 0;
@@ -1760,7 +1760,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe void CSimpleArray_Destruct(ATL.gf* array)
+	internal static unsafe void CSimpleArray_Destruct(ATL.CSimpleArray* array)
 	{
 		CSimpleArray_RemoveAll(array);
 	}
@@ -1770,7 +1770,7 @@ internal partial class Module1
 		return (n + ((int)nAlign - 1)) & ~((int)nAlign - 1);
 	}
 
-	internal static unsafe void CList_AddTail(ka* list, ka* pNewList)
+	internal static unsafe void CList_AddTail(CList* list, CList* pNewList)
 	{
 		if (pNewList == null)
 		{
@@ -1779,13 +1779,13 @@ internal partial class Module1
 		__POSITION* position = *(__POSITION**)((byte*)pNewList + 4);
 		while (position != null)
 		{
-			ka.CNode* node = (ka.CNode*)position;
+			CList.CNode* node = (CList.CNode*)position;
 			position = *(__POSITION**)node;
-			azm(list, (uint*)((byte*)node + 8));
+			CList_AddTailElement(list, (uint*)((byte*)node + 8));
 		}
 	}
 
-	internal static unsafe void CList_RemoveAll(ka* list)
+	internal static unsafe void CList_RemoveAll(CList* list)
 	{
 		*(int*)((byte*)list + 12) = 0;
 		*(void**)((byte*)list + 16) = null;
@@ -1797,17 +1797,17 @@ internal partial class Module1
 
 	internal static unsafe void CMFCRestoredTabInfo_Destruct(CMFCRestoredTabInfo* info)
 	{
-		CString_Destruct((ATL.cq*)info);
+		CString_Destruct((ATL.CStringT*)info);
 	}
 
-	internal static unsafe __POSITION* CList_GetHeadPosition(ka* list)
+	internal static unsafe __POSITION* CList_GetHeadPosition(CList* list)
 	{
 		return *(__POSITION**)((byte*)list + 4);
 	}
 
-	internal static unsafe uint* CList_GetNext(ka* list, __POSITION** rPosition)
+	internal static unsafe uint* CList_GetNext(CList* list, __POSITION** rPosition)
 	{
-		ka.CNode* node = (ka.CNode*)*rPosition;
+		CList.CNode* node = (CList.CNode*)*rPosition;
 		*rPosition = *(__POSITION**)node;
 		return (uint*)((byte*)node + 8);
 	}
@@ -2059,7 +2059,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool StrangSkiljer(ATL.cq* str1, sbyte* psz2)
+	internal static unsafe bool StrangSkiljer(ATL.CStringT* str1, sbyte* psz2)
 	{
 		return CString_Compare(str1, psz2) != 0;
 	}
@@ -2446,7 +2446,7 @@ internal partial class Module1
 
 	internal static unsafe byte Rekenskapsarsegenskaper_Valj(CPBAdmin_rekenskapsarsegenskaper* admin)
 	{
-		bz* cursor = TA_spara_cursor(*(tabell_str**)((byte*)admin + 140));
+		TA_CURSOR* cursor = TA_spara_cursor(*(tabell_str**)((byte*)admin + 140));
 		VeljRekar(*(tabell_str**)((byte*)admin + 140));
 		TA_aterstell_cursor(cursor);
 		Admin_Omrita((CPBAdmin*)admin, *(tabell_str**)((byte*)admin + 140), HINT_TYP.HINT_UPPDATERA, 1);

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 internal struct tabell_str { }
 internal struct TA_VILLKOR { }
-internal struct bz { }
+internal struct TA_CURSOR { }
 internal struct CPBAdmin { }
 internal struct CPBAdmin_foretagsegenskaper { }
 internal struct CPBAdmin_rekenskapsar { }
@@ -37,7 +37,7 @@ internal struct __POSITION { }
 internal struct HKEY__ { }
 internal struct HINSTANCE__ { }
 internal struct HDC__ { }
-internal struct ka { internal struct CNode { } }
+internal struct CList { internal struct CNode { } }
 
 internal struct INTERN_BELOPP { internal long belopp; }
 [StructLayout(LayoutKind.Sequential, Size = 6)] internal struct KONTONR { }
@@ -101,9 +101,9 @@ namespace ATL
 	internal struct CWin32Heap { }
 	internal struct IAtlStringMgr { }
 	internal struct _ATL_WIN_MODULE70 { }
-	internal struct cq { }
-	internal struct gf { }
-	internal struct gi { }
+	internal struct CStringT { }
+	internal struct CSimpleArray { }
+	internal struct CSimpleStringT { }
 	internal struct gy { }
 	internal struct ha { }
 	internal struct hc { }
