@@ -1517,138 +1517,138 @@ internal partial class Module1
 		return logger;
 	}
 
-	internal static unsafe void TabellRutiner_BytOrdning(CTabellRutiner* Batongen, ushort index)
+	internal static unsafe void TabellRutiner_BytOrdning(CTabellRutiner* rutiner, ushort index)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_SattVersion(CTabellRutiner* Batongen, int version)
+	internal static unsafe void TabellRutiner_SattVersion(CTabellRutiner* rutiner, int version)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_SattCursor(CTabellRutiner* Batongen, ushort pos)
+	internal static unsafe void TabellRutiner_SattCursor(CTabellRutiner* rutiner, ushort pos)
 	{
 	}
 
-	internal static unsafe TA_STATUS TabellRutiner_LasPost(CTabellRutiner* Batongen, ushort riktning) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_LasPost(CTabellRutiner* rutiner, ushort riktning) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_Uppdatera(CTabellRutiner* Batongen) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_Uppdatera(CTabellRutiner* rutiner) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_LasUppPost(CTabellRutiner* Batongen) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_LasUppPost(CTabellRutiner* rutiner) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_TaBortPost(CTabellRutiner* Batongen) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_TaBortPost(CTabellRutiner* rutiner) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_SokPost(CTabellRutiner* Batongen, ushort index, ushort villk, ushort n, void* pek) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_SokPost(CTabellRutiner* rutiner, ushort index, ushort villk, ushort n, void* pek) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_Flytta(CTabellRutiner* Batongen, int relpos) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_Flytta(CTabellRutiner* rutiner, int relpos) => TA_STATUS.A_OK;
 
-	internal static unsafe ushort TabellRutiner_FastAnkare(CTabellRutiner* Batongen) => 1;
+	internal static unsafe ushort TabellRutiner_FastAnkare(CTabellRutiner* rutiner) => 1;
 
-	internal static unsafe TA_STATUS TabellRutiner_SokAnkare(CTabellRutiner* Batongen, ushort postref) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_SokAnkare(CTabellRutiner* rutiner, ushort postref) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_TaBortAnkare(CTabellRutiner* Batongen, ushort postref) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_TaBortAnkare(CTabellRutiner* rutiner, ushort postref) => TA_STATUS.A_OK;
 
-	internal static unsafe byte TabellRutiner_AnkareFinns(CTabellRutiner* Batongen, ushort postref) => 1;
+	internal static unsafe byte TabellRutiner_AnkareFinns(CTabellRutiner* rutiner, ushort postref) => 1;
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool TabellRutiner_ArOppen(CTabellRutiner* Batongen) => true;
+	internal static unsafe bool TabellRutiner_ArOppen(CTabellRutiner* rutiner) => true;
 
-	internal static unsafe int TabellRutiner_Kapacitet(CTabellRutiner* Batongen) => 50;
+	internal static unsafe int TabellRutiner_Kapacitet(CTabellRutiner* rutiner) => 50;
 
-	internal static unsafe byte TabellRutiner_GiltigPosition(CTabellRutiner* Batongen, ushort pos) => 1;
+	internal static unsafe byte TabellRutiner_GiltigPosition(CTabellRutiner* rutiner, ushort pos) => 1;
 
-	internal static unsafe ushort TabellRutiner_AntalIndex(CTabellRutiner* Batongen) => 1;
+	internal static unsafe ushort TabellRutiner_AntalIndex(CTabellRutiner* rutiner) => 1;
 
-	internal static unsafe int TabellRutiner_AntalPoster(CTabellRutiner* Batongen) => 0;
+	internal static unsafe int TabellRutiner_AntalPoster(CTabellRutiner* rutiner) => 0;
 
-	internal static unsafe ushort TabellRutiner_AktuelltIndex(CTabellRutiner* Batongen) => 1;
+	internal static unsafe ushort TabellRutiner_AktuelltIndex(CTabellRutiner* rutiner) => 1;
 
-	internal static unsafe ushort TabellRutiner_AntalFelt(CTabellRutiner* Batongen) => 0;
+	internal static unsafe ushort TabellRutiner_AntalFelt(CTabellRutiner* rutiner) => 0;
 
-	internal static unsafe ushort TabellRutiner_Cursor(CTabellRutiner* Batongen) => 0;
+	internal static unsafe ushort TabellRutiner_Cursor(CTabellRutiner* rutiner) => 0;
 
-	internal static unsafe byte TabellRutiner_ArAndrad(CTabellRutiner* Batongen) => 0;
+	internal static unsafe byte TabellRutiner_ArAndrad(CTabellRutiner* rutiner) => 0;
 
-	internal static unsafe ushort TabellRutiner_Position(CTabellRutiner* Batongen) => 0;
+	internal static unsafe ushort TabellRutiner_Position(CTabellRutiner* rutiner) => 0;
 
-	internal static unsafe ushort TabellRutiner_IndexLangd(CTabellRutiner* Batongen, ushort index) => 0;
+	internal static unsafe ushort TabellRutiner_IndexLangd(CTabellRutiner* rutiner, ushort index) => 0;
 
-	internal static unsafe ushort TabellRutiner_AntalIndexFelt(CTabellRutiner* Batongen, ushort index) => 0;
+	internal static unsafe ushort TabellRutiner_AntalIndexFelt(CTabellRutiner* rutiner, ushort index) => 0;
 
-	internal static unsafe ushort TabellRutiner_IndexFelt(CTabellRutiner* Batongen, ushort index, ushort i) => 0;
+	internal static unsafe ushort TabellRutiner_IndexFelt(CTabellRutiner* rutiner, ushort index, ushort i) => 0;
 
-	internal static unsafe ushort TabellRutiner_IndexFeltLangd(CTabellRutiner* Batongen, ushort index, ushort i) => 0;
+	internal static unsafe ushort TabellRutiner_IndexFeltLangd(CTabellRutiner* rutiner, ushort index, ushort i) => 0;
 
-	internal static unsafe byte TabellRutiner_IndexUnikt(CTabellRutiner* Batongen, ushort index) => 0;
+	internal static unsafe byte TabellRutiner_IndexUnikt(CTabellRutiner* rutiner, ushort index) => 0;
 
-	internal static unsafe TA_STATUS TabellRutiner_Las(CTabellRutiner* Batongen, ushort lastyp) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_Las(CTabellRutiner* rutiner, ushort lastyp) => TA_STATUS.A_OK;
 
-	internal static unsafe void TabellRutiner_SattOrigin(CTabellRutiner* Batongen, int origin)
+	internal static unsafe void TabellRutiner_SattOrigin(CTabellRutiner* rutiner, int origin)
 	{
 	}
 
-	internal static unsafe TA_STATUS TabellRutiner_LasTab(CTabellRutiner* Batongen, ushort n) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_LasTab(CTabellRutiner* rutiner, ushort n) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_Autolas(CTabellRutiner* Batongen) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_Autolas(CTabellRutiner* rutiner) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_Spara(CTabellRutiner* Batongen) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_Spara(CTabellRutiner* rutiner) => TA_STATUS.A_OK;
 
-	internal static unsafe void TabellRutiner_Angra(CTabellRutiner* Batongen)
+	internal static unsafe void TabellRutiner_Angra(CTabellRutiner* rutiner)
 	{
 	}
 
-	internal static unsafe TA_STATUS TabellRutiner_NyPost(CTabellRutiner* Batongen) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_NyPost(CTabellRutiner* rutiner) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_Kopiera(CTabellRutiner* Batongen) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_Kopiera(CTabellRutiner* rutiner) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_Infoga(CTabellRutiner* Batongen) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_Infoga(CTabellRutiner* rutiner) => TA_STATUS.A_OK;
 
-	internal static unsafe TA_STATUS TabellRutiner_Stang(CTabellRutiner* Batongen) => TA_STATUS.A_OK;
+	internal static unsafe TA_STATUS TabellRutiner_Stang(CTabellRutiner* rutiner) => TA_STATUS.A_OK;
 
-	internal static unsafe void TabellRutiner_Nollstall(CTabellRutiner* Batongen)
+	internal static unsafe void TabellRutiner_Nollstall(CTabellRutiner* rutiner)
 	{
 	}
 
-	internal static unsafe int TabellRutiner_Storlek(CTabellRutiner* Batongen) => 0;
+	internal static unsafe int TabellRutiner_Storlek(CTabellRutiner* rutiner) => 0;
 
-	internal static unsafe void TabellRutiner_HamtaPositioner(CTabellRutiner* Batongen, uint* posp1, uint* posp2)
+	internal static unsafe void TabellRutiner_HamtaPositioner(CTabellRutiner* rutiner, uint* posp1, uint* posp2)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_GaTillPostreferens(CTabellRutiner* Batongen, uint pos)
+	internal static unsafe void TabellRutiner_GaTillPostreferens(CTabellRutiner* rutiner, uint pos)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_Lasa(CTabellRutiner* Batongen)
+	internal static unsafe void TabellRutiner_Lasa(CTabellRutiner* rutiner)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_LasUpp(CTabellRutiner* Batongen)
+	internal static unsafe void TabellRutiner_LasUpp(CTabellRutiner* rutiner)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_Spola(CTabellRutiner* Batongen, int origin)
+	internal static unsafe void TabellRutiner_Spola(CTabellRutiner* rutiner, int origin)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_Tom(CTabellRutiner* Batongen)
+	internal static unsafe void TabellRutiner_Tom(CTabellRutiner* rutiner)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_SkapaIndex(CTabellRutiner* Batongen, ushort indexnr)
+	internal static unsafe void TabellRutiner_SkapaIndex(CTabellRutiner* rutiner, ushort indexnr)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_Sortera(CTabellRutiner* Batongen)
+	internal static unsafe void TabellRutiner_Sortera(CTabellRutiner* rutiner)
 	{
 	}
 
-	internal static unsafe void TabellRutiner_IndexNamn(CTabellRutiner* Batongen, ushort indexnr, sbyte* buf)
+	internal static unsafe void TabellRutiner_IndexNamn(CTabellRutiner* rutiner, ushort indexnr, sbyte* buf)
 	{
 	}
 
-	internal static unsafe ushort TabellRutiner_Version(CTabellRutiner* Batongen) => 0;
+	internal static unsafe ushort TabellRutiner_Version(CTabellRutiner* rutiner) => 0;
 
-	internal static unsafe CTabellRutiner* TabellRutiner_Assign(CTabellRutiner* Batongen, CTabellRutiner* _Right) => Batongen;
+	internal static unsafe CTabellRutiner* TabellRutiner_Assign(CTabellRutiner* rutiner, CTabellRutiner* _Right) => rutiner;
 
 	internal static unsafe ushort* CSimpleArray_GetAt(ATL.CSimpleArray* array, int nIndex)
 	{
@@ -2170,7 +2170,7 @@ internal partial class Module1
 		ushort status = *(ushort*)TA_les_felt(*(tabell_str**)((byte*)admin + 136), 3);
 		ushort rekarId = *(ushort*)TA_les_felt(*(tabell_str**)((byte*)admin + 136), 1);
 		ushort aktuelltRekar;
-		if (*(byte*)((byte*)systemdata + 108) != 0)
+		if (*((byte*)systemdata + 108) != 0)
 		{
 			aktuelltRekar = *(ushort*)((byte*)systemdata + 46);
 		}
@@ -2481,13 +2481,13 @@ internal partial class Module1
 	internal static unsafe byte Rekenskapsarsegenskaper_KanAndraPerioder(CPBAdmin_rekenskapsarsegenskaper* admin)
 	{
 		ushort rekarId = *(ushort*)TA_les_felt(*(tabell_str**)((byte*)admin + 140), 1);
-		ushort felt2 = *(ushort*)TA_les_felt(*(tabell_str**)((byte*)admin + 140), 2);
+		ushort rekarSlut = *(ushort*)TA_les_felt(*(tabell_str**)((byte*)admin + 140), 2);
 		ushort status = *(ushort*)TA_les_felt(*(tabell_str**)((byte*)admin + 140), 3);
 		if (status == 4 || status == 5 || status == 6)
 		{
 			return 0;
 		}
-		return Rekenskapsarsegenskaper_KollaVerifikationer(admin, rekarId, felt2);
+		return Rekenskapsarsegenskaper_KollaVerifikationer(admin, rekarId, rekarSlut);
 	}
 
 	internal static unsafe byte Rekenskapsarsegenskaper_VerifikationerInom(CPBAdmin_rekenskapsarsegenskaper* admin, tabell_str** ver, ushort rekar_start, ushort ny_slut)
